@@ -1,0 +1,40 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+[System.Serializable]
+public class CarScript : MonoBehaviour
+{
+	public GameObject explosion;
+	public Vector3 explosionposition;
+	public virtual void Start()
+	{
+	}
+
+	/// <summary>
+	/// The spawn point sits 2 units above and 2 behind the car and is refreshed each frame, so a
+	/// trigger uses the last frame's position.
+	/// </summary>
+	public virtual void Update()
+	{
+		explosionposition.x = ((Component)this).transform.position.x;
+		explosionposition.y = ((Component)this).transform.position.y + 2;
+		explosionposition.z = ((Component)this).transform.position.z - 2;
+	}
+
+	/// <summary>
+	/// Touching an object tagged "oiltanker" flags the hit, spawns the explosion and records the
+	/// time.
+	/// </summary>
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		UnityEngine.Debug.Log(RuntimeServices.op_Addition("111111111111111111111111111111111111111111111 ", ((Component)other).gameObject.tag));
+		if (((Component)other).gameObject.tag == "oiltanker")
+		{
+			UnityEngine.Debug.Log("2222222222222222222222222222222222222");
+			Mainrunscript.hit = true;
+			UnityEngine.Object.Instantiate(explosion, explosionposition, ((Component)this).transform.rotation);
+			Mainrunscript.createtime = Time.time;
+		}
+	}
+}

@@ -1,0 +1,71 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+[System.Serializable]
+public class Enemybulletscript : MonoBehaviour
+{
+	public int angle;
+	public virtual void Start()
+	{
+		// The bullet takes the angle enemyscript holds when it spawns.
+		angle = enemyscript.angle;
+	}
+
+	public virtual void Update()
+	{
+		if (!MainScript.pause)
+		{
+			float z = ((Component)this).transform.position.z - 0.15f;
+			Vector3 position = ((Component)this).transform.position;
+			position.z = z;
+			((Component)this).transform.position = position;
+			if (MainScript.leftkey)
+			{
+				angle += 2;
+			}
+			if (MainScript.rightkey)
+			{
+				angle -= 2;
+			}
+			// Only the upper end wraps; steering right can push the angle below zero, which cos
+			// and sin still handle.
+			if (angle > 360)
+			{
+				angle = 0;
+			}
+			// Degrees to radians with 3.14 for pi; at 90 degrees x is close to 0 and y close to
+			// 1.5.
+			float num = 1.5f * Mathf.Cos(angle * 3.14f / 180);
+			Vector3 position2 = ((Component)this).transform.position;
+			position2.x = num;
+			((Component)this).transform.position = position2;
+			float num2 = 1.5f * Mathf.Sin(angle * 3.14f / 180);
+			Vector3 position3 = ((Component)this).transform.position;
+			position3.y = num2;
+			((Component)this).transform.position = position3;
+			// Bullets past z = -10 are removed so they do not build up.
+			if (((Component)this).transform.position.z < -10)
+			{
+				((Component)this).active = false;
+				UnityEngine.Object.Destroy(((Component)this).gameObject);
+			}
+		}
+	}
+
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		if (((UnityEngine.Object)((Component)other).gameObject).name == "Player")
+		{
+			robotscript.hit = true;
+			robotscript.counter = 0;
+			// Each hit takes 50 health. The game-over flag is set only when health reaches exactly
+			// 0, so a start value that is not a multiple of 50 steps past zero without setting it.
+			MainScript.playerhealth -= 50;
+			if (MainScript.playerhealth == 0)
+			{
+				robotscript.khatam = true;
+			}
+		}
+	}
+}
