@@ -40,7 +40,11 @@ public static class Scenes
 			Script<optionsscript>("options", false).myguiskin = new GUISkin();
 			Script<Aftersoundscript>("music", true);
 		};
-		Host.levels["scoremenuscene"] = () => Script<Aftersoundscript>("music", true);
+		Host.levels["scoremenuscene"] = () =>
+		{
+			Script<Scoremenuscript>("stats", false).myguiskin = new GUISkin();
+			Script<Aftersoundscript>("music", true);
+		};
 	}
 
 	/// <summary>Two road pieces 100 long, one after the other, and the side-block templates.</summary>
