@@ -20,8 +20,7 @@ public class ComponentTests
 			bullet.AddComponent<Collider>().size = new Vector3(0.5f, 0.5f, 0.5f);
 			more();
 		};
-		Time.timeScale = 1;
-		Host.Load("components");
+		Game.Load("components");
 	}
 
 	private static void Frames(int count)
