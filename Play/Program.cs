@@ -44,7 +44,7 @@ public static class Program
 					break;
 				case "touch":
 					string[] touch = text.Split(' ');
-					Host.TouchAt(float.Parse(touch[0], CultureInfo.InvariantCulture), touch[1] == "began" ? TouchPhase.Began : TouchPhase.Ended);
+					Host.TouchAt(float.Parse(touch[0], CultureInfo.InvariantCulture), touch[1] == "began" ? TouchPhase.Began : TouchPhase.Ended, touch.Length > 2 ? int.Parse(touch[2]) : 0);
 					break;
 				case "tilt":
 					Host.Tilt(float.Parse(text, CultureInfo.InvariantCulture));
@@ -57,7 +57,7 @@ public static class Program
 					output.WriteLine(o == null ? "no object " + text : $"{text}: position {o.transform.position} rotation {o.transform.rotation}");
 					continue;
 				default:
-					output.WriteLine("commands: frames [N], click TEXT, type TEXT, press KEY, release KEY, touch X began|ended, tilt X, appause, show NAME");
+					output.WriteLine("commands: frames [N], click TEXT, type TEXT, press KEY, release KEY, touch X began|ended [FINGER], tilt X, appause, show NAME");
 					continue;
 			}
 			for (int i = 0; i < frames && !Host.quit; i++)

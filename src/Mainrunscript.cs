@@ -25,6 +25,8 @@ public class Mainrunscript : MonoBehaviour
 	
 	public bool upkey;
 	
+	public int boostfinger;
+	
 	public bool leftkey;
 	
 	public bool rightkey;
@@ -115,6 +117,7 @@ public class Mainrunscript : MonoBehaviour
 		moveleftcounter = 20;
 		moverightcounter = 20;
 		firsttime = true;
+		boostfinger = -1;
 		randsphere1 = -1;
 		randsphere2 = -1;
 		leftposition.x = (float) -12.7;
@@ -346,17 +349,12 @@ public class Mainrunscript : MonoBehaviour
 						var temp_Touch = Input.GetTouch(0);
 						if (temp_Touch.phase == TouchPhase.Began)
 						{
-							if (firsttime == true)
-							{
-								firsttime = false;
-								upkey = true;
-							}
+							upkey = true;
 						}
 						else
 						{
 							if (temp_Touch.phase == TouchPhase.Ended)
 							{
-								firsttime = true;
 								upkey = false;
 							}
 						}
@@ -402,11 +400,8 @@ public class Mainrunscript : MonoBehaviour
 								{
 									if ((touch.position.x < (Screen.width - (Screen.width/4))))
 									{
-										if (firsttime == true)
-										{
-											firsttime = false;
-											upkey = true;
-										}
+										boostfinger = touch.fingerId;
+										upkey = true;
 									}
 								}
 							}
@@ -430,8 +425,12 @@ public class Mainrunscript : MonoBehaviour
 										if ((touch.position.x < (Screen.width - (Screen.width/4))))
 										{
 											firsttime = true;
-											upkey = false;
 										}
+									}
+									if (touch.fingerId == boostfinger)
+									{
+										boostfinger = -1;
+										upkey = false;
 									}
 								}
 							}

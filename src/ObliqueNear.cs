@@ -21,6 +21,7 @@ public class ObliqueNear : UnityEngine.MonoBehaviour
 
 	public void OnPreCull()
 	{
+		this.camera.ResetProjectionMatrix();
 		UnityEngine.Matrix4x4 camproj = this.camera.projectionMatrix;
 		UnityEngine.Matrix4x4 camview = this.camera.worldToCameraMatrix;
 		// Only plane.position is used; the clip plane is always horizontal in world space whatever

@@ -101,6 +101,15 @@ public class ComponentTests
 		Vector4 Clip(float y) => camera.projectionMatrix * (camera.worldToCameraMatrix * new Vector4(1, y, -2, 1));
 		Assert.Equal(-1, Clip(1).z / Clip(1).w, 4);
 		Assert.True(Clip(0).z / Clip(0).w > -1);
+		Matrix4x4 first = camera.projectionMatrix;
+		camera.transform.rotation = Quaternion.Euler(20, 180, 30);
+		Host.Frame();
+		camera.transform.rotation = Quaternion.Euler(20, 180, 0);
+		Host.Frame();
+		for (int i = 0; i < 16; i++)
+		{
+			Assert.Equal(first[i], camera.projectionMatrix[i], 4);
+		}
 	}
 
 	[Fact]

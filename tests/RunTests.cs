@@ -50,6 +50,8 @@ public class RunTests
 		Assert.Equal(6.5f, X, 3);
 		Game.Play("touch 700 ended", "touch 100 began", "frames 20");
 		Assert.Equal(0.5f, X, 3);
+		Game.Play("touch 100 ended", "touch 400 began 1", "touch 100 began", "frames 20");
+		Assert.Equal(-5.5f, X, 3);
 	}
 
 	[Fact]
@@ -64,6 +66,8 @@ public class RunTests
 		float road = Z("road1");
 		Game.Play("touch 400 began");
 		Assert.Equal(road - 0.6f, Z("road1"), 3);
+		Game.Play("touch 400 ended", "tilt -0.5", "frames 20", "touch 400 began", "touch 400 ended", "frames 20");
+		Assert.Equal(0.5f, X, 3);
 	}
 
 	[Fact]
@@ -79,6 +83,9 @@ public class RunTests
 		Assert.Equal(tanker - 12, Z("oiltanker"), 3);
 		Game.Play("release up", "touch 400 began", "frames 8", "touch 400 ended", "frames 10");
 		Assert.Equal(road - 6 - 0.2f - 0.6f * 9 - 0.2f * 11, Z("road1"), 3);
+		road = Z("road1");
+		Game.Play("touch 400 began 1", "touch 100 began", "touch 100 ended", "touch 700 ended 1", "frames 10");
+		Assert.Equal(road - 0.6f * 3 - 0.2f * 11, Z("road1"), 3);
 	}
 
 	[Fact]

@@ -99,7 +99,7 @@ namespace UnityEngine
 
 		public static void Release(string key) => Input.up.Add(key);
 
-		public static void TouchAt(float x, TouchPhase phase) => Input.touches.Add(new Touch { position = new Vector2(x, Screen.height / 2), phase = phase });
+		public static void TouchAt(float x, TouchPhase phase, int finger) => Input.touches.Add(new Touch { fingerId = finger, position = new Vector2(x, Screen.height / 2), phase = phase });
 
 		public static void Tilt(float x) => Input.acceleration = new Vector3(x, 0, 0);
 

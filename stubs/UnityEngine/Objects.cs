@@ -135,6 +135,9 @@ namespace UnityEngine
 			set => projection = value;
 		}
 
+		/// <summary>Back to the default perspective.</summary>
+		public void ResetProjectionMatrix() => projection = null;
+
 		/// <summary>From the camera's transform, looking down -z in view space as in OpenGL.</summary>
 		public Matrix4x4 worldToCameraMatrix
 		{
