@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [System.Serializable]
 public class Aftermainscript : MonoBehaviour
@@ -175,7 +173,7 @@ public class Aftermainscript : MonoBehaviour
 		// shows the exit buttons.
 		if (firsttime == flag)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), RuntimeServices.op_Addition("Your Score     ", Mainrunscript.score));
+			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), "Your Score     " + Mainrunscript.score);
 			if (GUI.Button(new Rect((float)(Screen.width * 3 / 4 + Screen.width / 15), (float)(Screen.height / 2), (float)(Screen.width / 7), (float)(Screen.height / 6)), "Continue"))
 			{
 				keypressed = true;
@@ -299,7 +297,7 @@ public class Aftermainscript : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), RuntimeServices.op_Addition("Your Score     ", Mainrunscript.score));
+			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), "Your Score     " + Mainrunscript.score);
 			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 15), (float)(Screen.height / 2 - Screen.height / 5), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Restart Game"))
 			{
 				saveUserPrefs();

@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 [System.Serializable]
 public class CarScript : MonoBehaviour
@@ -28,7 +26,7 @@ public class CarScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		UnityEngine.Debug.Log(RuntimeServices.op_Addition("111111111111111111111111111111111111111111111 ", ((Component)other).gameObject.tag));
+		UnityEngine.Debug.Log("111111111111111111111111111111111111111111111 " + ((Component)other).gameObject.tag);
 		if (((Component)other).gameObject.tag == "oiltanker")
 		{
 			UnityEngine.Debug.Log("2222222222222222222222222222222222222");

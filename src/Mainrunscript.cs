@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Mainrunscript : MonoBehaviour
@@ -475,7 +474,7 @@ public class Mainrunscript : MonoBehaviour
 					}
 					else
 					{
-						Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("car.transform.position.x *** = ", car.transform.position.x));
+						Debug.Log("car.transform.position.x *** = " + car.transform.position.x);
 						moveleft = false;
 						moveleftcounter = 20;
 					}
@@ -501,7 +500,7 @@ public class Mainrunscript : MonoBehaviour
 					}
 					else
 					{
-						Debug.Log(Boo.Lang.Runtime.RuntimeServices.op_Addition("car.transform.position.x ### = ", car.transform.position.x));
+						Debug.Log("car.transform.position.x ### = " + car.transform.position.x);
 						moveright = false;
 						moverightcounter = 20;
 					}
@@ -658,7 +657,7 @@ public class Mainrunscript : MonoBehaviour
 		GUI.skin.label.fontSize = Screen.width/36;
 		if (!pause)
 		{
-			GUI.Label(new Rect(Screen.width - (Screen.width/5), Screen.height/15, Screen.width/2, Screen.height/10), Boo.Lang.Runtime.RuntimeServices.op_Addition("Score : ", score.ToString()));
+			GUI.Label(new Rect(Screen.width - (Screen.width/5), Screen.height/15, Screen.width/2, Screen.height/10), "Score : " + score.ToString());
 			if (optionsscript.mode == 0)
 			{
 				GUI.DrawTexture(new Rect(Screen.width/12, Screen.height - (Screen.height/3), Screen.width/11, Screen.width/11), LeftTexture);

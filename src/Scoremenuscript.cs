@@ -1,6 +1,4 @@
 using System;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -30,7 +28,7 @@ public class Scoremenuscript : MonoBehaviour
 		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 30), (float)(Screen.height / 35), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Stats");
 		for (int slot = 1; slot <= 5; slot++)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 4), (float)(Screen.height / 6 + Screen.height / 15 * slot), (float)(Screen.width / 2), (float)(Screen.height / 10)), RuntimeServices.op_Addition(PlayerPrefs.GetString("Usernamerun" + slot) + "     ", PlayerPrefs.GetInt("scorerun" + slot)));
+			GUI.Label(new Rect((float)(Screen.width / 4), (float)(Screen.height / 6 + Screen.height / 15 * slot), (float)(Screen.width / 2), (float)(Screen.height / 10)), PlayerPrefs.GetString("Usernamerun" + slot) + "     " + PlayerPrefs.GetInt("scorerun" + slot));
 		}
 	}
 }
