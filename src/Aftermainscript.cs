@@ -151,13 +151,13 @@ public class Aftermainscript : MonoBehaviour
 		bool flag = true;
 		if (optionsscript.soundoff == flag)
 		{
-			((Component)this).audio.Stop();
+			audio.Stop();
 		}
 		else
 		{
-			if (!((Component)this).audio.isPlaying)
+			if (!audio.isPlaying)
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 			}
 		}
 	}
@@ -173,8 +173,8 @@ public class Aftermainscript : MonoBehaviour
 		// shows the exit buttons.
 		if (firsttime == flag)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), "Your Score     " + Mainrunscript.score);
-			if (GUI.Button(new Rect((float)(Screen.width * 3 / 4 + Screen.width / 15), (float)(Screen.height / 2), (float)(Screen.width / 7), (float)(Screen.height / 6)), "Continue"))
+			GUI.Label(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 10, Screen.width / 2, Screen.height / 10), "Your Score     " + Mainrunscript.score);
+			if (GUI.Button(new Rect(Screen.width * 3 / 4 + Screen.width / 15, Screen.height / 2, Screen.width / 7, Screen.height / 6), "Continue"))
 			{
 				keypressed = true;
 			}
@@ -190,7 +190,7 @@ public class Aftermainscript : MonoBehaviour
 				{
 					// The field is written into the taken slot every frame, so the table always
 					// holds the current text.
-					textFieldString = GUI.TextField(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 6)), textFieldString);
+					textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 					textFieldString1 = textFieldString;
 					if (keypressed == flag)
 					{
@@ -213,7 +213,7 @@ public class Aftermainscript : MonoBehaviour
 				{
 					if (i == 1)
 					{
-						textFieldString = GUI.TextField(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 6)), textFieldString);
+						textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 						textFieldString2 = textFieldString;
 						if (keypressed == flag)
 						{
@@ -233,7 +233,7 @@ public class Aftermainscript : MonoBehaviour
 					{
 						if (i == 2)
 						{
-							textFieldString = GUI.TextField(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 6)), textFieldString);
+							textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 							textFieldString3 = textFieldString;
 							if (keypressed == flag)
 							{
@@ -253,7 +253,7 @@ public class Aftermainscript : MonoBehaviour
 						{
 							if (i == 3)
 							{
-								textFieldString = GUI.TextField(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 6)), textFieldString);
+								textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 								textFieldString4 = textFieldString;
 								if (keypressed == flag)
 								{
@@ -273,7 +273,7 @@ public class Aftermainscript : MonoBehaviour
 							{
 								if (i == 4)
 								{
-									textFieldString = GUI.TextField(new Rect((float)(Screen.width / 4), (float)(Screen.height / 2), (float)(Screen.width / 2), (float)(Screen.height / 6)), textFieldString);
+									textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 									textFieldString5 = textFieldString;
 									if (keypressed == flag)
 									{
@@ -297,18 +297,18 @@ public class Aftermainscript : MonoBehaviour
 		}
 		else
 		{
-			GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 20), (float)(Screen.height / 10), (float)(Screen.width / 2), (float)(Screen.height / 10)), "Your Score     " + Mainrunscript.score);
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 15), (float)(Screen.height / 2 - Screen.height / 5), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Restart Game"))
+			GUI.Label(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 10, Screen.width / 2, Screen.height / 10), "Your Score     " + Mainrunscript.score);
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 15, Screen.height / 2 - Screen.height / 5, Screen.width / 5, Screen.height / 10), "Restart Game"))
 			{
 				saveUserPrefs();
 				Application.LoadLevel("sleepyscene");
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 15), (float)(Screen.height / 2), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Main Menu"))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 15, Screen.height / 2, Screen.width / 5, Screen.height / 10), "Main Menu"))
 			{
 				saveUserPrefs();
 				Application.LoadLevel("mainmenu");
 			}
-			if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 15), (float)(Screen.height / 2 + Screen.height / 5), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Quit"))
+			if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 15, Screen.height / 2 + Screen.height / 5, Screen.width / 5, Screen.height / 10), "Quit"))
 			{
 				saveUserPrefs();
 				Application.Quit();

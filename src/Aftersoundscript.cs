@@ -12,13 +12,13 @@ public class Aftersoundscript : MonoBehaviour
 		bool flag = true;
 		if (optionsscript.soundoff == flag)
 		{
-			((Component)this).audio.Stop();
+			audio.Stop();
 		}
 		else
 		{
-			if (!((Component)this).audio.isPlaying)
+			if (!audio.isPlaying)
 			{
-				((Component)this).audio.Play();
+				audio.Play();
 			}
 		}
 	}

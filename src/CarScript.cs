@@ -15,9 +15,9 @@ public class CarScript : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		explosionposition.x = ((Component)this).transform.position.x;
-		explosionposition.y = ((Component)this).transform.position.y + 2;
-		explosionposition.z = ((Component)this).transform.position.z - 2;
+		explosionposition.x = transform.position.x;
+		explosionposition.y = transform.position.y + 2;
+		explosionposition.z = transform.position.z - 2;
 	}
 
 	/// <summary>
@@ -26,12 +26,12 @@ public class CarScript : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		UnityEngine.Debug.Log("111111111111111111111111111111111111111111111 " + ((Component)other).gameObject.tag);
-		if (((Component)other).gameObject.tag == "oiltanker")
+		UnityEngine.Debug.Log("111111111111111111111111111111111111111111111 " + other.gameObject.tag);
+		if (other.gameObject.tag == "oiltanker")
 		{
 			UnityEngine.Debug.Log("2222222222222222222222222222222222222");
 			Mainrunscript.hit = true;
-			UnityEngine.Object.Instantiate(explosion, explosionposition, ((Component)this).transform.rotation);
+			UnityEngine.Object.Instantiate(explosion, explosionposition, transform.rotation);
 			Mainrunscript.createtime = Time.time;
 		}
 	}

@@ -14,10 +14,10 @@ public class Enemybulletscript : MonoBehaviour
 	{
 		if (!MainScript.pause)
 		{
-			float z = ((Component)this).transform.position.z - 0.15f;
-			Vector3 position = ((Component)this).transform.position;
+			float z = transform.position.z - 0.15f;
+			Vector3 position = transform.position;
 			position.z = z;
-			((Component)this).transform.position = position;
+			transform.position = position;
 			if (MainScript.leftkey)
 			{
 				angle += 2;
@@ -35,25 +35,25 @@ public class Enemybulletscript : MonoBehaviour
 			// Degrees to radians with 3.14 for pi; at 90 degrees x is close to 0 and y close to
 			// 1.5.
 			float num = 1.5f * Mathf.Cos(angle * 3.14f / 180);
-			Vector3 position2 = ((Component)this).transform.position;
+			Vector3 position2 = transform.position;
 			position2.x = num;
-			((Component)this).transform.position = position2;
+			transform.position = position2;
 			float num2 = 1.5f * Mathf.Sin(angle * 3.14f / 180);
-			Vector3 position3 = ((Component)this).transform.position;
+			Vector3 position3 = transform.position;
 			position3.y = num2;
-			((Component)this).transform.position = position3;
+			transform.position = position3;
 			// Bullets past z = -10 are removed so they do not build up.
-			if (((Component)this).transform.position.z < -10)
+			if (transform.position.z < -10)
 			{
-				((Component)this).active = false;
-				UnityEngine.Object.Destroy(((Component)this).gameObject);
+				active = false;
+				UnityEngine.Object.Destroy(gameObject);
 			}
 		}
 	}
 
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((UnityEngine.Object)((Component)other).gameObject).name == "Player")
+		if (other.gameObject.name == "Player")
 		{
 			robotscript.hit = true;
 			robotscript.counter = 0;

@@ -214,8 +214,8 @@ public class MenuScript : UnityEngine.MonoBehaviour
 		// Font sizes follow screen width with integer division, e.g. 1280 px wide gives buttons 32
 		// and the title 35.
 		UnityEngine.GUI.skin = this.myguiskin;
-		(UnityEngine.GUI.skin.button as UnityEngine.GUIStyle).fontSize = UnityEngine.Screen.width / 40;
-		(UnityEngine.GUI.skin.label as UnityEngine.GUIStyle).fontSize = UnityEngine.Screen.width / 36;
+		UnityEngine.GUI.skin.button.fontSize = UnityEngine.Screen.width / 40;
+		UnityEngine.GUI.skin.label.fontSize = UnityEngine.Screen.width / 36;
 		UnityEngine.GUI.Label(new UnityEngine.Rect(UnityEngine.Screen.width / 2 - UnityEngine.Screen.width / 18, UnityEngine.Screen.height / 20, UnityEngine.Screen.width / 5, UnityEngine.Screen.height / 10), "Burning Car");
 		// Buttons share a width/5 by height/10 size and stack height/7 apart; the small
 		// height/120, /90 and /40 additions widen the lower gaps slightly.

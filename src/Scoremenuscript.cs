@@ -25,10 +25,10 @@ public class Scoremenuscript : MonoBehaviour
 		GUI.skin = myguiskin;
 		GUI.skin.button.fontSize = Screen.width / 40;
 		GUI.skin.label.fontSize = Screen.width / 36;
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 30), (float)(Screen.height / 35), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Stats");
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 30, Screen.height / 35, Screen.width / 5, Screen.height / 10), "Stats");
 		for (int slot = 1; slot <= 5; slot++)
 		{
-			GUI.Label(new Rect((float)(Screen.width / 4), (float)(Screen.height / 6 + Screen.height / 15 * slot), (float)(Screen.width / 2), (float)(Screen.height / 10)), PlayerPrefs.GetString("Usernamerun" + slot) + "     " + PlayerPrefs.GetInt("scorerun" + slot));
+			GUI.Label(new Rect(Screen.width / 4, Screen.height / 6 + Screen.height / 15 * slot, Screen.width / 2, Screen.height / 10), PlayerPrefs.GetString("Usernamerun" + slot) + "     " + PlayerPrefs.GetInt("scorerun" + slot));
 		}
 	}
 }

@@ -29,12 +29,12 @@ public class optionsscript : MonoBehaviour
 		GUI.skin = myguiskin;
 		GUI.skin.button.fontSize = Screen.width / 40;
 		GUI.skin.label.fontSize = Screen.width / 36;
-		GUI.Label(new Rect((float)(Screen.width / 2 - Screen.width / 30), (float)(Screen.height / 35), (float)(Screen.width / 5), (float)(Screen.height / 10)), "Options");
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 8), (float)(Screen.height / 2 - Screen.height / 5), (float)(Screen.width / 4), (float)(Screen.height / 10)), soundoff ? "Sound: Off" : "Sound: On"))
+		GUI.Label(new Rect(Screen.width / 2 - Screen.width / 30, Screen.height / 35, Screen.width / 5, Screen.height / 10), "Options");
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height / 2 - Screen.height / 5, Screen.width / 4, Screen.height / 10), soundoff ? "Sound: Off" : "Sound: On"))
 		{
 			soundoff = !soundoff;
 		}
-		if (GUI.Button(new Rect((float)(Screen.width / 2 - Screen.width / 8), (float)(Screen.height / 2), (float)(Screen.width / 4), (float)(Screen.height / 10)), mode == 0 ? "Mode: Classic Touch" : "Mode: Accelerometer"))
+		if (GUI.Button(new Rect(Screen.width / 2 - Screen.width / 8, Screen.height / 2, Screen.width / 4, Screen.height / 10), mode == 0 ? "Mode: Classic Touch" : "Mode: Accelerometer"))
 		{
 			mode = 1 - mode;
 		}
