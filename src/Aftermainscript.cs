@@ -148,8 +148,7 @@ public class Aftermainscript : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (optionsscript.soundoff == flag)
+		if (optionsscript.soundoff)
 		{
 			audio.Stop();
 		}
@@ -164,14 +163,13 @@ public class Aftermainscript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool flag = true;
 		GUI.skin = myguiskin;
 		// Font sizes scale with screen width, e.g. 800 px gives buttons 20 and labels 22.
 		GUI.skin.button.fontSize = Screen.width / 40;
 		GUI.skin.label.fontSize = Screen.width / 36;
 		// The first phase shows the score and, if the run placed, a name field; the second phase
 		// shows the exit buttons.
-		if (firsttime == flag)
+		if (firsttime)
 		{
 			GUI.Label(new Rect(Screen.width / 2 - Screen.width / 20, Screen.height / 10, Screen.width / 2, Screen.height / 10), "Your Score     " + Mainrunscript.score);
 			if (GUI.Button(new Rect(Screen.width * 3 / 4 + Screen.width / 15, Screen.height / 2, Screen.width / 7, Screen.height / 6), "Continue"))
@@ -192,7 +190,7 @@ public class Aftermainscript : MonoBehaviour
 					// holds the current text.
 					textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 					textFieldString1 = textFieldString;
-					if (keypressed == flag)
+					if (keypressed)
 					{
 						// Continue is accepted only once the name differs from both the prompt
 						// text and the empty string; otherwise the press is cleared and the field
@@ -215,7 +213,7 @@ public class Aftermainscript : MonoBehaviour
 					{
 						textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 						textFieldString2 = textFieldString;
-						if (keypressed == flag)
+						if (keypressed)
 						{
 							if (!textFieldString2.Equals(textFieldStringcopy) && !textFieldString2.Equals(empty))
 							{
@@ -235,7 +233,7 @@ public class Aftermainscript : MonoBehaviour
 						{
 							textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 							textFieldString3 = textFieldString;
-							if (keypressed == flag)
+							if (keypressed)
 							{
 								if (!textFieldString3.Equals(textFieldStringcopy) && !textFieldString3.Equals(empty))
 								{
@@ -255,7 +253,7 @@ public class Aftermainscript : MonoBehaviour
 							{
 								textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 								textFieldString4 = textFieldString;
-								if (keypressed == flag)
+								if (keypressed)
 								{
 									if (!textFieldString4.Equals(textFieldStringcopy) && !textFieldString4.Equals(empty))
 									{
@@ -275,7 +273,7 @@ public class Aftermainscript : MonoBehaviour
 								{
 									textFieldString = GUI.TextField(new Rect(Screen.width / 4, Screen.height / 2, Screen.width / 2, Screen.height / 6), textFieldString);
 									textFieldString5 = textFieldString;
-									if (keypressed == flag)
+									if (keypressed)
 									{
 										if (!textFieldString5.Equals(textFieldStringcopy) && !textFieldString5.Equals(empty))
 										{

@@ -9,8 +9,7 @@ public class Aftersoundscript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (optionsscript.soundoff == flag)
+		if (optionsscript.soundoff)
 		{
 			audio.Stop();
 		}

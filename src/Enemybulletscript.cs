@@ -14,9 +14,8 @@ public class Enemybulletscript : MonoBehaviour
 	{
 		if (!MainScript.pause)
 		{
-			float z = transform.position.z - 0.15f;
 			Vector3 position = transform.position;
-			position.z = z;
+			position.z = transform.position.z - 0.15f;
 			transform.position = position;
 			if (MainScript.leftkey)
 			{
@@ -34,14 +33,12 @@ public class Enemybulletscript : MonoBehaviour
 			}
 			// Degrees to radians with 3.14 for pi; at 90 degrees x is close to 0 and y close to
 			// 1.5.
-			float num = 1.5f * Mathf.Cos(angle * 3.14f / 180);
-			Vector3 position2 = transform.position;
-			position2.x = num;
-			transform.position = position2;
-			float num2 = 1.5f * Mathf.Sin(angle * 3.14f / 180);
-			Vector3 position3 = transform.position;
-			position3.y = num2;
-			transform.position = position3;
+			position = transform.position;
+			position.x = 1.5f * Mathf.Cos(angle * 3.14f / 180);
+			transform.position = position;
+			position = transform.position;
+			position.y = 1.5f * Mathf.Sin(angle * 3.14f / 180);
+			transform.position = position;
 			// Bullets past z = -10 are removed so they do not build up.
 			if (transform.position.z < -10)
 			{

@@ -14,8 +14,7 @@ public class HelpandAboutScript : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (optionsscript.soundoff == flag)
+		if (optionsscript.soundoff)
 		{
 			audio.Stop();
 		}

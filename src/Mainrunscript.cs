@@ -345,14 +345,14 @@ public class Mainrunscript : MonoBehaviour
 					}
 					if (Input.touchCount > 0)
 					{
-						var temp_Touch = Input.GetTouch(0);
-						if (temp_Touch.phase == TouchPhase.Began)
+						var touch = Input.GetTouch(0);
+						if (touch.phase == TouchPhase.Began)
 						{
 							upkey = true;
 						}
 						else
 						{
-							if (temp_Touch.phase == TouchPhase.Ended)
+							if (touch.phase == TouchPhase.Ended)
 							{
 								upkey = false;
 							}
