@@ -78,9 +78,6 @@ public class Mainflyscript : MonoBehaviour
 	
 	public GameObject[] holderArrayr3;
 	
-	public Mainflyscript()
-	{
-	}
 	public virtual void Main()
 	{
 	}

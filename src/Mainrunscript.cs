@@ -92,9 +92,6 @@ public class Mainrunscript : MonoBehaviour
 	
 	public GameObject[] rightArray;
 	
-	public Mainrunscript()
-	{
-	}
 	public virtual void Awake()
 	{
 		score = 0;

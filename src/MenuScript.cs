@@ -148,7 +148,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
 		// second at 60 fps.
 		while (this.i < 20)
 		{
-			if (!(this.leftArray[this.i].transform.position.z >= -48))
+			if (this.leftArray[this.i].transform.position.z < -48)
 			{
 				// Index 0 goes behind index 19 and every other block behind the one before it, so
 				// each row works as a ring and stays in index order as blocks recycle.
@@ -165,7 +165,7 @@ public class MenuScript : UnityEngine.MonoBehaviour
 					this.leftArray[this.i].transform.position = leftFollowed;
 				}
 			}
-			if (!(this.rightArray[this.i].transform.position.z >= -52))
+			if (this.rightArray[this.i].transform.position.z < -52)
 			{
 				if (this.i == 0)
 				{
@@ -189,13 +189,13 @@ public class MenuScript : UnityEngine.MonoBehaviour
 			this.i++;
 		}
 		// The two road pieces leapfrog: one that passes -102 is placed 100 units beyond the other.
-		if (!(this.road1.transform.position.z >= -102))
+		if (this.road1.transform.position.z < -102)
 		{
 			UnityEngine.Vector3 road1Wrapped = this.road1.transform.position;
 			road1Wrapped.z = this.road2.transform.position.z + 100;
 			this.road1.transform.position = road1Wrapped;
 		}
-		if (!(this.road2.transform.position.z >= -102))
+		if (this.road2.transform.position.z < -102)
 		{
 			UnityEngine.Vector3 road2Wrapped = this.road2.transform.position;
 			road2Wrapped.z = this.road1.transform.position.z + 100;
