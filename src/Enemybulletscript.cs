@@ -15,7 +15,7 @@ public class Enemybulletscript : MonoBehaviour
 		if (!MainScript.pause)
 		{
 			Vector3 position = transform.position;
-			position.z = transform.position.z - 0.15f;
+			position.z -= 0.15f;
 			transform.position = position;
 			if (MainScript.leftkey)
 			{
